@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class BallMods : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
