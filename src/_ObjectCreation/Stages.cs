@@ -30,6 +30,7 @@ public class Stages : ScriptableObject
     void RaiseLevel()
     {
         Debug.Log("Level raised at " + hitCounter + "!");
+        currentLevel++;
     }
 
     void ApplyStageModifiers()
