@@ -11,12 +11,12 @@ public class Ball : MonoBehaviour
     void Start()
     {
         ballModifiers = GetComponent<BallMods>();
-        ballDirection = transform.up * ballSpeed * Time.deltaTime;
+        ballDirection = transform.up * ballSpeed;
     }
 
     void Update()
     {
-        transform.Translate(ballDirection);
+        transform.Translate(ballDirection * Time.deltaTime);
     }
 
     void OnCollisionEnter2D(Collision2D collision)

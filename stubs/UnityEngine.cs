@@ -67,10 +67,7 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
-
-        public static Color red => new Color { r = 1, a = 1 };
-        public static Color yellow => new Color { r = 1, g = 1, a = 1 };
+        public static Color red, yellow;
     }
 
     public static class Mathf

@@ -50,8 +50,9 @@ public class GameTests
         Assert.Equal(0.5f, ball.transform.position.y, 4);
 
         Engine.Collide(ball, Thing("Brick"), new Vector2(0, -1));
+        Time.deltaTime = 0.2f;
         Engine.PlayFrame();
-        Assert.Equal(0f, ball.transform.position.y, 4);
+        Assert.Equal(-0.5f, ball.transform.position.y, 4);
     }
 
     [Fact]
@@ -140,13 +141,18 @@ public class GameTests
             stage.CountDestroyed();
         }
         int before = Engine.scene.Count;
-        for (int frame = 0; frame < 30; frame++)
-        {
-            Engine.PlayFrame();
-        }
+        Engine.PlayFrame();
+        Assert.Equal(spawns, spawner.nextBrick != null);
+        spawner.nextBrick = null;
+        Engine.PlayFrame();
+        Assert.Null(spawner.nextBrick);
 
+        for (int wave = 0; wave < 100; wave++)
+        {
+            spawner.SpawnBricks();
+        }
         GameObject[] added = Engine.scene.Skip(before).ToArray();
-        Assert.Equal(spawns, added.Length > 0);
+        Assert.Equal(8, added.Length);
         foreach (GameObject brick in added)
         {
             Vector3 position = brick.transform.position;

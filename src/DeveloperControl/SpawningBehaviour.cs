@@ -11,6 +11,7 @@ public class SpawningBehaviour : MonoBehaviour
     private GameCore Core;
 
     public bool canSpawn = false;
+    private int spawnedAt;
 
     void Start()
     {
@@ -19,8 +20,9 @@ public class SpawningBehaviour : MonoBehaviour
 
     void Update()
     {
-        if (currentStage.destroyCounter % 7 == 0 && currentStage.destroyCounter != 0)
+        if (currentStage.destroyCounter % 7 == 0 && currentStage.destroyCounter != 0 && currentStage.destroyCounter != spawnedAt)
         {
+            spawnedAt = currentStage.destroyCounter;
             for (int i = 0; i < 1; i++)
             {
                 SpawnBricks();
@@ -43,7 +45,7 @@ public class SpawningBehaviour : MonoBehaviour
                 if (canSpawn == true && Core.grid.gridArray[i, 34] == 0)
                 {
                     
-                    Core.grid.SetCell(i, 34, randBricks, canSpawn);
+                    Core.grid.SetCell(i, 34, randBricks + 1, canSpawn);
                     Debug.Log("'i' is currently at: " + i);
                     Debug.Log("gridArray has value: " + Core.grid.gridArray[i, 34] + " at column " + i + " in row 35");
 
