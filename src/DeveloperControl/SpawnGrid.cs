@@ -33,9 +33,7 @@ public class SpawnGrid
 
     public Vector3 Convert2WorldPos(int x, int y)
     {
-        {
-            return new Vector3(x * cellWidth, y * cellHeight);
-        }
+        return new Vector3(x * cellWidth, y * cellHeight);
     }
 
     public void Convert2GridPos(Vector3 worldPos, out int x, out int y)

@@ -50,7 +50,7 @@ public class SpawningBehaviour : MonoBehaviour
                     Debug.Log("gridArray has value: " + Core.grid.gridArray[i, 34] + " at column " + i + " in row 35");
 
                     Vector3 gridPos = Core.grid.Convert2WorldPos(i, 34) + new Vector3(Core.grid.cellWidth, Core.grid.cellHeight) * .5f;
-                    GameObject objectHolder = Instantiate(nextBrick, gridPos, transform.rotation);
+                    Instantiate(nextBrick, gridPos, transform.rotation);
                     canSpawn = false;
                     
                 }
