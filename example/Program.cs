@@ -30,7 +30,7 @@ ball.AddComponent<Collider2D>();
 GameObject[] row = new GameObject[7];
 for (int i = 0; i < row.Length; i++)
 {
-    row[i] = Object.Instantiate(spawning.bricks[i % 4], new Vector3(i * 1.56f, 10), default);
+    row[i] = Object.Instantiate(spawning.bricks[i % spawning.bricks.Length], new Vector3(i * 1.56f, 10), default);
 }
 
 Input.axes["Horizontal"] = 1;

@@ -132,7 +132,7 @@ public class GameTests
         spawnerObject.AddComponent<GameCore>();
         SpawningBehaviour spawner = spawnerObject.AddComponent<SpawningBehaviour>();
         spawner.currentStage = stage;
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < spawner.bricks.Length; i++)
         {
             spawner.bricks[i] = MakeBrick(stage);
         }
